@@ -22,6 +22,27 @@ namespace Jammed
 		protected Rectangle			oldSpriteRect;
 		protected Rectangle			spriteRect;
 
+		/// <summary>
+		/// Makes the image attributes; derived sprites set their own bitmap.
+		/// </summary>
+		public Sprite()
+		{
+			imgattr = new ImageAttributes();
+		}
+
+		/// <summary>
+		/// A sprite showing bmp, with colorKey pixels drawn transparent.
+		/// </summary>
+		public Sprite( Bitmap bmp, Color colorKey ) : this()
+		{
+			this.bmp = bmp;
+			this.colorKey = colorKey;
+			this.imgattr.SetColorKey( colorKey, colorKey );
+			this.size = bmp.Size;
+			this.spriteRect.Size = size;
+			this.oldSpriteRect.Size = size;
+		}
+
 		public Bitmap spriteBmp
 		{
 		   get { return bmp; }
@@ -107,6 +128,29 @@ namespace Jammed
 			{
 				gx.DrawImage( saveBack, this.saveBackPos.X, this.saveBackPos.Y );
 			}
+		}
+
+		/// <summary>
+		/// Saves the area of background under the sprite, for paintBack to put back next tick,
+		/// then draws the sprite there.
+		/// </summary>
+		public virtual void paint( Graphics gx, Bitmap background )
+		{
+			if ( saveBack == null )
+			{
+				saveBack = new Bitmap( size.Width, size.Height );
+				this.saveBackGx = Graphics.FromImage( this.saveBack );
+			}
+			this.saveBackPos = this.currentPos;
+			this.saveBackGx.DrawImage( background,
+									new Rectangle( 0, 0, size.Width, size.Height ),
+									new Rectangle( currentPos.X, currentPos.Y, size.Width, size.Height ),
+									GraphicsUnit.Pixel );
+
+			gx.DrawImage( bmp, new Rectangle( currentPos.X, currentPos.Y, size.Width, size.Height ),
+				0, 0, size.Width, size.Height,
+				GraphicsUnit.Pixel, imgattr );
+			isDirty = false;
 		}
 
 	} // Class Ends
