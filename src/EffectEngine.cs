@@ -107,7 +107,7 @@ namespace Jammed
         /// </summary>
         public void removeComplete() {
             // Walks backwards so a removal does not shift the indexes still to be visited.
-            for(int i=effects.Count-1;i>0;i--)
+            for(int i=effects.Count-1;i>=0;i--)
             {
                 Effect[] es = (Effect[])effects[i];
                 bool complete = true;

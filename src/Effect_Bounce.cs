@@ -59,7 +59,7 @@ namespace Jammed
 			pos.X = sprite.CurrentPos.X;
 			pos.Y = sprite.CurrentPos.Y;
 			
-			// Flipped once, so later legs are offset by the opposite of the first bounce.
+			// Flipped here for the leg back; tick flips it again after every leg.
 			bounceDx *= -1;
 			bounceDy *= -1;
 		}
@@ -89,6 +89,8 @@ namespace Jammed
 				sprite.CurrentPos = targetPosition;
 				targetPosition = sprite.CurrentPos;
 				targetPosition.Offset(bounceDx, bounceDy);
+				bounceDx *= -1;
+				bounceDy *= -1;
 				frameCount = origFrames;
 				v = new Velocity((targetPosition.X - sprite.CurrentPos.X)/(double)origFrames,(targetPosition.Y - sprite.CurrentPos.Y)/(double)origFrames);
 				pos.X = sprite.CurrentPos.X;

@@ -54,5 +54,42 @@ namespace GameGraphics.Tests
 			engine.removeAll();
 			Assert.True(engine.allFinished());
 		}
+
+		[Fact]
+		public void RemoveCompleteDropsAFinishedFirstGroupAndKeepsARunningOne()
+		{
+			Sprite a = MakeSprite();
+			Sprite b = MakeSprite();
+			Effect_1 done = new Effect_1(a, new Point(0, 0), new Point(10, 0), 2);
+			EffectEngine engine = new EffectEngine();
+			engine.addEffect(done);
+			engine.addEffect(new Effect_1(b, new Point(0, 0), new Point(100, 0), 50));
+			Tick(engine, 2);
+			Assert.True(done.Finished);
+
+			engine.removeComplete();
+			// A removed group is no longer ticked, even when its effect is set going again.
+			done.Finished = false;
+			Tick(engine, 2);
+			Assert.Equal(new Point(10, 0), a.CurrentPos);
+			Assert.Equal(new Point(8, 0), b.CurrentPos);
+			Assert.False(engine.allFinished());
+		}
+
+		[Fact]
+		public void BounceGoesBackAndForthBetweenItsTwoPoints()
+		{
+			Sprite s = MakeSprite();
+			Effect_Bounce bounce = new Effect_Bounce(s, new Point(50, 50), 20, 0, 4);
+			EffectEngine engine = new EffectEngine();
+			engine.addEffect(bounce);
+
+			for (int leg = 1; leg <= 4; leg++)
+			{
+				Tick(engine, 4);
+				Assert.Equal(new Point(leg % 2 == 1 ? 70 : 50, 50), s.CurrentPos);
+			}
+			Assert.False(bounce.Finished);
+		}
 	}
 }
