@@ -60,8 +60,10 @@ namespace Jammed
 
 			// A hidden box restores its last spot once, then drops the copy so the next paint
 			// grabs a fresh background.
-			if ( this.hide )
+			if ( this.hide && saveBack != null )
 			{
+				saveBackGx.Dispose();
+				saveBack.Dispose();
 				saveBack = null;
 			}
 		}
@@ -139,6 +141,10 @@ namespace Jammed
 				
 			// Start paint the Selectbox/pointer on the sprite
 			this.selectBoxGx.Clear( this.colorKey );
+			if ( this.selectBoxPen != null )
+			{
+				this.selectBoxPen.Dispose();
+			}
 			if ( !this.selectMode )
 			{
 			   // we are not standing on a block, so we want to alternate the colour.

@@ -110,13 +110,18 @@ namespace Jammed
 						// are under us and above us.
 
 						// if we know that the sprite is go to be changed onscreen then make sure it gets clean first.
+						bool rescan = j < i && !s2.IsDirty;
 						s2.IsDirty = true; 
+
+						// An earlier sprite newly dirty was passed over: go back so its own overlaps
+						// are marked too, or its restore would cut them.
+						if (rescan)
+						{
+							i = j - 1;
+							break;
+						}
 					}
 				}
-
-				// if we cut something out, and there are edges overlapping, they
-				// are not marked dirty, so picture the sprite is cut in the middle and 
-				// fine overlapping sprites are not cleaned.
 			}
 
 			// Sprites paint in list order, so later saved backgrounds contain earlier sprites;

@@ -74,6 +74,17 @@ namespace GameGraphics.Tests
 			AssertPixel(Color.Blue, 11, 11);
 			AssertPixel(Color.Yellow, 13, 11);
 			AssertPixel(Color.Red, 31, 31);
+
+			// A later sprite leaving the one below: that one's restore must not cut the yellow one.
+			Sprite mover = MakeSprite(Color.Lime);
+			mover.CurrentPos = new Point(8, 10);
+			below.CurrentPos = new Point(10, 10);
+			manager.add(mover);
+			manager.tick(1);
+			mover.CurrentPos = new Point(30, 20);
+			manager.tick(1);
+			AssertPixel(Color.Red, 11, 11);
+			AssertPixel(Color.Yellow, 13, 11);
 		}
 
 		[Fact]
