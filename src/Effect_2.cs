@@ -55,18 +55,18 @@ namespace Jammed
         /// <summary>
         ///  Default ctor for Effect_2 that does not set maxVelocity or maxAceel.
         /// </summary>
-        /// <param name="bmp">sprite involved in effect.</param>
+        /// <param name="sprite">sprite involved in effect.</param>
         /// <param name="scrRect">dimensions of outside box.</param>
         /// <param name="startPoint">starting position.</param>
         /// <param name="endPoint">target position.</param>
-		public Effect_2(Sprite bmp, System.Drawing.Rectangle scrRect, Point startPoint, Point endPoint) : this(bmp, scrRect, startPoint, endPoint, 10, 10)
+		public Effect_2(Sprite sprite, System.Drawing.Rectangle scrRect, Point startPoint, Point endPoint) : this(sprite, scrRect, startPoint, endPoint, 10, 10)
 		{
 		}
 		
         /// <summary>
         /// Main ctor for Effect_2.
         /// </summary>
-        /// <param name="sprite">bmp to be moved.</param>
+        /// <param name="sprite">sprite to be moved.</param>
         /// <param name="scrRect">dimensions of outside box.</param>
         /// <param name="startPoint">start of effect.</param>
         /// <param name="endPoint">end of effect.</param>
