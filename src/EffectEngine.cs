@@ -33,9 +33,7 @@ namespace Jammed
 		{
 			// A single effect is wrapped in a one-element group so tick, allFinished and
 			// removeComplete can treat every entry as Effect[].
-			Effect[] temp = new Effect[1];
-			temp[0] = e;
-			effects.Add(temp);
+			effects.Add(new Effect[] { e });
 		}
 		
 		/// <summary>
@@ -72,8 +70,7 @@ namespace Jammed
                             // The next effect was set up from its own start point when it was
                             // built. recalc bases it on where the sprite actually is now. Its
                             // first tick comes on the following frame.
-                            Effect effect2 = effectsCollection[i+1];
-                            effect2.recalc();
+                            effectsCollection[i+1].recalc();
                         }
 
                         // break up and look to next grouping of effects.
@@ -112,8 +109,7 @@ namespace Jammed
                 Effect[] es = (Effect[])effects[i];
                 bool complete = true;
                 for(int j=0;j<es.Length;j++) {
-                    Effect e = es[j];
-                    if(e.Finished == false) {
+                    if(es[j].Finished == false) {
                         complete = false;
                     }
                 }
