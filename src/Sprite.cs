@@ -3,7 +3,7 @@ namespace Jammed
 	using System.Drawing;
 	using System.Drawing.Imaging;
 
-	public partial class Sprite
+	public class Sprite
 	{
 		protected Bitmap		    bmp;
 		protected Size				size;
