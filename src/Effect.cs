@@ -84,8 +84,8 @@ namespace Jammed
         /// </summary>
         public virtual void recalc() {
             // reset current effects.
-            pos.X = Sprite.CurrentPos.X;
             // Requires Sprite to be set. The Effect_3(int) ctor leaves it null.
+            pos.X = Sprite.CurrentPos.X;
             pos.Y = Sprite.CurrentPos.Y;
         }
 	}

@@ -116,8 +116,8 @@ namespace Jammed
 			}
             
             // evalualte position.
-            pos.X += v.X;
             // pos keeps the fractional sum. Only its converted Point goes to the sprite.
+            pos.X += v.X;
             pos.Y += v.Y;
 			
             // must translate up to int.

@@ -75,9 +75,9 @@ namespace Jammed
 		public Effect_2(Sprite sprite, System.Drawing.Rectangle scrRect, Point startPoint, Point endPoint, double maxVelocity, double maxAccel)
 		{
 			this.sprite = sprite;
-            // The sprite jumps to the start point as soon as the effect is built.
             effectType = Effect.EffectType.ACCEL_SCROLL;
             
+            // The sprite jumps to the start point as soon as the effect is built.
 			sprite.CurrentPos = startPoint;
             targetPosition = endPoint;
 			this.scrRect = scrRect;
